@@ -671,6 +671,8 @@ namespace talveno
 					{
 						i.play.Update(i);
 					}
+					if (i.play.Idx == -1)
+						i.play.Update(i);	// 終端ならEndを呼ぶ
 
 					Application.DoEvents();
 				}

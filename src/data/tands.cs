@@ -340,7 +340,7 @@ namespace talveno.data
 			const int MSEC_IN_SEC = 1000;
 			// With "回", preCnt steps back unitVal points; otherwise it is the newest point at
 			// least unitVal seconds older than this one.
-			if (unit.Equals("回"))
+			if ("回".Equals(unit))
 			{
 				if (lstData.Count < unitVal)
 				{
