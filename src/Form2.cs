@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace talveno
@@ -11,23 +10,8 @@ namespace talveno
 	{
 		public Form2()
 		{
-			Label lbl = new Label();
-			lbl.Text = "この内容で登録します。よろしいですか？";
-			lbl.SetBounds(12, 12, 260, 24);
-			Button ok = new Button();
-			ok.Text = "OK";
-			ok.SetBounds(116, 44, 75, 25);
-			ok.Click += new EventHandler(ok_Click);
-			Button cancel = new Button();
-			cancel.Text = "キャンセル";
-			cancel.DialogResult = DialogResult.Cancel;
-			cancel.SetBounds(197, 44, 75, 25);
-			Controls.AddRange(new Control[] { lbl, ok, cancel });
-			AcceptButton = ok;
-			CancelButton = cancel;
-			ClientSize = new Size(284, 81);
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			Text = "登録";
+			dlgUtil.Init(this, "登録", 284, 44, new EventHandler(ok_Click),
+				dlgUtil.Label("この内容で登録します。よろしいですか？", 12, 12, 260));
 		}
 
 		private void ok_Click(object sender, EventArgs e)

@@ -115,15 +115,16 @@ namespace talveno
 
 		#region 表示
 		/// <summary>
-		/// 銘柄を替えたとき、表示と開いている子画面を消す
+		/// 表示を消す。銘柄が替わったときは開いている子画面も閉じる
 		/// </summary>
 		private void clearBoard(string topic, string name)
 		{
+			if (Text != topic + " " + name)
+				closeSub();
 			Text = topic + " " + name;
 			lblTime.Text = "";
 			foreach (formHosoku.lblDef def in dicBrdLabel.Values)
 				def.lbl.Text = "";
-			closeSub();
 		}
 
 		public void Update(ContentData trg)
