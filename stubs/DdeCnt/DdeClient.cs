@@ -75,6 +75,8 @@ namespace DdeCnt
 
 		private void poll(object sender, ElapsedEventArgs e)
 		{
+			if (!timer.Enabled)
+				return;	// a tick queued before StopAdvise
 			Dictionary<string, string> now = read(topic);
 			foreach (KeyValuePair<string, string> kv in now)
 			{
