@@ -78,7 +78,7 @@ namespace talveno
 		}
 
 		/// <summary>
-		/// 銘柄の応答を確かめて、応答があればアドバイスを始める
+		/// 銘柄の応答を確かめて、応答があればアドバイスを始める（同じ銘柄の間は受信データを残す）
 		/// </summary>
 		/// <param name="topic">銘柄コード</param>
 		/// <returns>応答があった(=>true)</returns>
@@ -87,9 +87,13 @@ namespace talveno
 			string name = dde.Request(topic, "銘柄名称");
 			if (name == null)
 				return false;
+			bool same = isRssMode() && (Text == topic + " " + name);
 			clearBoard(topic, name);
-			comm = new comm();
-			comm.RowData += new tands.RowDataDlg(rowData);
+			if (!same)
+			{
+				comm = new comm();
+				comm.RowData += new tands.RowDataDlg(rowData);
+			}
 			dde.StartAdvise(topic);
 			return true;
 		}

@@ -930,6 +930,7 @@ namespace talveno
 								"正しく起動されていることを確認して下さい。　　　　",
 								Assembly.GetExecutingAssembly().GetName().Name,
 								MessageBoxButtons.OK, MessageBoxIcon.Error);
+							lstDisp.RemoveAt(idx);
 							setPlayactive(true);
 							Cursor.Current = cs;
 							return;

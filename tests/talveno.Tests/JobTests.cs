@@ -185,6 +185,11 @@ namespace talveno.Tests
 				Assert.Equal("510", Label(b, "現在値"));
 				Assert.Equal("500", trades.Rows[0].Cells["volume"].Value);
 				Assert.Equal(2, b.comm.AnaTandS("回", 1).Count);
+				Ui.Call(m, "showPage", 0);	// a redraw, as adding another code does
+				Ui.Run(() => "510".Equals(Label(b, "現在値")));
+				Assert.Equal(2, trades.Rows.Count);
+				Assert.Equal("503.33", trades.Rows[0].Cells["vwap"].Value);
+				Assert.Equal(2, b.comm.AnaTandS("回", 1).Count);
 			}
 		}
 
@@ -205,6 +210,8 @@ namespace talveno.Tests
 				Environment.SetEnvironmentVariable("DDECNT_SERVER_DIR", Path.Combine(Ui.Dir, "missing"));
 				Assert.StartsWith("楽天RSSに接続できません", connect("8306.T"));
 				Assert.Empty(m.MdiChildren);
+				Assert.Empty(Ui.Load(m, Ui.Write("after.bin", Ui.Session())));
+				Assert.Single(m.MdiChildren);
 			}
 		}
 
