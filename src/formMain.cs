@@ -51,6 +51,7 @@ namespace talveno
 		public string playTime;
 		public int playIndex;
 		private int playDir;
+		private int playRate;
 		private int dispPage;
 		private int SaveTichCnt;
 
@@ -214,7 +215,7 @@ namespace talveno
 		/// <param name="e"></param>
 		private void mc_ControlRemoved(object sender, ControlEventArgs e)
 		{
-			int idx = lstChild.IndexOf((formBoard)e.Control);
+			int idx = MAX_MDI_NO * dispPage + lstChild.IndexOf((formBoard)e.Control);
 			if ((idx >= 0) && (idx < lstDisp.Count))
 			{
 				lstDisp.RemoveRange(idx, 1);
@@ -365,11 +366,14 @@ namespace talveno
 		/// <param name="e"></param>
 		private void tsBtnBack_Click(object sender, EventArgs e)
 		{
+			int wt;
+			if (!int.TryParse(tsCbxSpeed.Text, out wt))
+				return;
 			setPlayactive(false);
 			Cursor cs = Cursor.Current;
 			Cursor.Current = Cursors.WaitCursor;
 
-			int wt = int.Parse(tsCbxSpeed.Text);
+			playRate = wt;
 
 			List<formBoard> temporary = new List<formBoard>(lstChild);
 
@@ -397,7 +401,7 @@ namespace talveno
 					}
 
 					i.play.Back();
-					i.play.PlayRate = int.Parse(tsCbxSpeed.Text);
+					i.play.PlayRate = wt;
 					i.play.SearchTime(lblTime.Text.Substring(0, lblTime.Text.Length - 3));
 				}
 			}
@@ -414,12 +418,15 @@ namespace talveno
 		/// <param name="e"></param>
 		private void tsBtnForward_Click(object sender, EventArgs e)
 		{
+			int wt;
+			if (!int.TryParse(tsCbxSpeed.Text, out wt))
+				return;
 			setPlayactive(false);
 
 			Cursor cs = Cursor.Current;
 			Cursor.Current = Cursors.WaitCursor;
 
-			int wt = int.Parse(tsCbxSpeed.Text);
+			playRate = wt;
 			playDir = 1;
 
 			List<formBoard> temporary = new List<formBoard>(lstChild);
@@ -446,7 +453,7 @@ namespace talveno
 					}
 
 					i.play.Forward();
-					i.play.PlayRate = int.Parse(tsCbxSpeed.Text);
+					i.play.PlayRate = wt;
 					if (lblTime.Text.Length >= 3)
 						i.play.SearchTime(lblTime.Text.Substring(0, lblTime.Text.Length - 3));
 					else
@@ -678,7 +685,7 @@ namespace talveno
 				}
 			}
 
-			playIndex += playDir * (CurTick - SaveTichCnt) * int.Parse(tsCbxSpeed.Text);
+			playIndex += playDir * (CurTick - SaveTichCnt) * playRate;
 
 			SaveTichCnt = CurTick;
 			
@@ -802,13 +809,14 @@ namespace talveno
 					{
 						string filename = lstDisp[idx].logfile;
 
-						FileStream logFile = new FileStream(filename, FileMode.Open);
+						FileStream logFile = null;
 
 						MemoryStream ms = new MemoryStream();
 
 						List<LogData> logfl;
 						try
 						{
+							logFile = new FileStream(filename, FileMode.Open, FileAccess.Read);
 							XmlSerializer srLogFile = new XmlSerializer(typeof(List<LogData>));
 							BinaryReader br = new BinaryReader(logFile);
 							SymmetricAlgorithm desCSP = new DESCryptoServiceProvider();
@@ -830,9 +838,14 @@ namespace talveno
 							br.Close();
 							cs_tst.Close();
 
-							FileStream fs = new FileStream("test.xml", FileMode.Create);
-							srLogFile.Serialize(fs, logfl);
-							fs.Close();
+							try
+							{
+								using (FileStream fs = new FileStream("test.xml", FileMode.Create))
+									srLogFile.Serialize(fs, logfl);
+							}
+							catch
+							{
+							}
 
 							if (logfl.Count == 0)
 							{
@@ -865,7 +878,8 @@ namespace talveno
 								MessageBoxButtons.OK, MessageBoxIcon.Error);
 
 							ms.Close();
-							logFile.Close();
+							if (logFile != null)
+								logFile.Close();
 							setPlayactive(true);
 							Cursor.Current = cs;
 							return;
@@ -1157,7 +1171,8 @@ namespace talveno
 			{
 				Point point1 = new Point(BRD_FORM_WIDTH * (i % MAX_MDI_XNO),
 											BRD_FORM_HEIGHT * (i / MAX_MDI_XNO) + HEAD_DISP_MARGIN);
-				lstChild[i].Location = point1;
+				if (lstChild[i] != null)
+					lstChild[i].Location = point1;
 			}
 		}
 

@@ -414,6 +414,7 @@ namespace talveno.data
 			playElapsed = 0;
 			playRestartTime = playEndTime;
 			logOfsTick = lstLog[idx].Tick;
+			logReStartTime = logEndTime;
 		}
 
 		/// <summary>
@@ -551,7 +552,7 @@ namespace talveno.data
 					}
 					dt = ldt.Subtract(cur);
 					// Picks the first update time at or after the requested time; if every entry
-					// is earlier, this returns false with playRestartTime already changed.
+					// is earlier, this takes the last entry and returns false.
 					if (dt.TotalMinutes >= 0)
 					{
 						SetIdx(lstLog.IndexOf(ld));
@@ -559,6 +560,7 @@ namespace talveno.data
 					}
 				}
 			}
+			SetIdx(count - 1);
 			return false;
 		}
 		

@@ -125,10 +125,11 @@ namespace talveno.data
 					startTick = trg.Tick;
 				}
 				// A second arrival of an already-set item closes the series at this item's tick
-				// before its new value is taken.
+				// before its new value is taken, and starts the next series at that tick.
 				if (dicChk[trg.Item].flg)//一度設定された項目が来たら確定しているのでデータ書き出し
 				{
 					store(trg.Tick);
+					startTick = trg.Tick;
 				}
 				dicChk[trg.Item].set(trg.Data);//現在のデータを更新
 			}

@@ -46,15 +46,26 @@ namespace talveno.Tests
 		public void LogsMakeOneBoardEachTenToAPage()
 		{
 			string[] files = Enumerable.Range(0, 11).Select(i => Ui.Write("p" + i + ".bin", Ui.Session(i == 10 ? "3632.T" : "8306.T"))).ToArray();
-			using (formMain m = Ui.Main())
+			File.Delete("test.xml");
+			Directory.CreateDirectory("test.xml");	// the program's own copy of a log can't be written
+			try
 			{
-				Assert.Empty(Ui.Load(m, files));
-				Assert.Equal(10, m.MdiChildren.Length);
-				Assert.Equal("8306.T テスト銘柄", Board(m).Text);
-				Assert.True(Ui.Get<Button>(m, "btnP2").Visible);
-				Ui.Load(m);
-				Ui.Click(m, "btnP2_Click");
-				Assert.Equal("3632.T テスト銘柄", Board(m).Text);
+				using (formMain m = Ui.Main())
+				{
+					Assert.Empty(Ui.Load(m, files));
+					Assert.Equal(10, m.MdiChildren.Length);
+					Assert.Equal("8306.T テスト銘柄", Board(m).Text);
+					Assert.True(Ui.Get<Button>(m, "btnP2").Visible);
+					Ui.Load(m);
+					Ui.Click(m, "btnP2_Click");
+					Assert.Equal("3632.T テスト銘柄", Board(m).Text);
+					Board(m).Close();
+					Assert.Equal(files.Take(10), Ui.Get<List<DispStruct>>(m, "lstDisp").Select(d => d.logfile));
+				}
+			}
+			finally
+			{
+				Directory.Delete("test.xml");
 			}
 		}
 
@@ -68,6 +79,7 @@ namespace talveno.Tests
 			using (formMain m = Ui.Main())
 			{
 				Assert.EndsWith("は再生できるログファイルではありません。", Ui.Load(m, bad).Single());
+				Assert.EndsWith("は再生できるログファイルではありません。", Ui.Load(m, Path.Combine(Ui.Dir, "moved.bin")).Single());
 				Assert.EndsWith("はデータがありません。", Ui.Load(m, empty).Single());
 				Assert.StartsWith("お試し版で再生できるのは", Ui.Load(m, other).Single());
 				Assert.Empty(m.MdiChildren);
@@ -81,14 +93,21 @@ namespace talveno.Tests
 			{
 				Ui.Load(m, Ui.Write("play.bin", Ui.Session()));
 				formBoard b = Board(m);
-				Ui.Get<ToolStripComboBox>(m, "tsCbxSpeed").SelectedIndex = 16;
+				ToolStripComboBox speed = Ui.Get<ToolStripComboBox>(m, "tsCbxSpeed");
+				speed.SelectedIndex = 16;
 				Ui.Click(m, "tsBtnForward_Click");
+				speed.Text = "";	// a new speed being typed while it plays
+				Ui.Click(m, "tmrPlay_Tick");
 				Ui.Run(() => Label(b, "現在値") == "520");
 				Assert.Equal("521", Label(b, "最良売気配値１"));
 				Ui.Run(() => Ui.Get<Label>(b, "lblTime").Text == "終了");
 				Assert.Equal("終了", Ui.Get<Label>(b, "lblTime").Text);
 				Ui.Click(m, "tsBtnPause_Click");
 				Assert.False(Ui.Get<Timer>(m, "tmrPlay").Enabled);
+				speed.Text = "x";
+				Ui.Click(m, "tsBtnBack_Click");
+				Assert.False(Ui.Get<Timer>(m, "tmrPlay").Enabled);
+				speed.SelectedIndex = 16;
 				m.PlayTimeSet(8, 23);
 				Ui.Click(m, "tsBtnBack_Click");
 				Assert.Equal("×120 巻戻中", Ui.Get<ToolStripTextBox>(m, "lblStatus").Text);

@@ -74,6 +74,15 @@ namespace talveno.Tests
 				Assert.Equal(11, p.Idx);
 				Assert.Equal(3, p.AnaTandS("回", 1).Count);
 			}
+			play q = new play(Ui.Session());
+			q.PlayEndTime = (8 * 3600 + 21 * 60 + 30) * 1000;	// 8:21:30; the log ends at 8:21:20
+			q.FromEnd();
+			q.Back();
+			q.PlayRate = 1;
+			q.CurTick = 1000;
+			Assert.False(q.PutOk);
+			q.CurTick = 11000;
+			Assert.True(q.PutOk);
 		}
 
 		[Fact]
@@ -122,6 +131,10 @@ namespace talveno.Tests
 			Assert.Equal(2, rows.Count);
 			Assert.Equal(1000, rows[1].tick);
 			Assert.Equal(500, rows[1].pri);
+			List<tandsData> reopened = Trades("回", 1, Trade(0, "500", "1000", "09:00:00").Concat(new[] {
+				Ui.L("出来高", "1200", 500), Ui.L("出来高", "1300", 900), Ui.L("現在値", "600", 71000), Ui.L("現在値詳細時刻", "09:01:11", 71000) }).ToArray());
+			Assert.Equal(3, reopened.Count);
+			Assert.Equal(500, reopened[2].pri);
 		}
 
 		[Fact]
