@@ -74,7 +74,7 @@ namespace talveno
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "補足情報";
-            this.Load += new System.EventHandler(this.formBoard_Load);
+            this.Load += new System.EventHandler(this.formHosoku_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgvBrdAdd)).EndInit();
             this.ResumeLayout(false);
 

@@ -92,7 +92,7 @@ namespace talveno
             InitializeComponent();
         }
 
-        private void formBoard_Load(object sender, EventArgs e)
+        private void formHosoku_Load(object sender, EventArgs e)
         {
             // Ticks every 500 ms. A counter starts at 0 and is removed once it reaches
             // BLINK_COUNT, so a flash lasts 5 ticks, about 2.5 s.

@@ -53,7 +53,7 @@ namespace talveno
 		private int playDir;
 		private int playRate;
 		private int dispPage;
-		private int SaveTichCnt;
+		private int SaveTickCnt;
 
 		private IContainer components;
 		private MenuStrip msMain;
@@ -407,7 +407,7 @@ namespace talveno
 			}
 			lblStatus.Text = "×" + wt.ToString() + " 巻戻中";
 			Cursor.Current = cs;
-			SaveTichCnt = System.Environment.TickCount;
+			SaveTickCnt = System.Environment.TickCount;
 			playEnabler(true);
 		}
 
@@ -464,7 +464,7 @@ namespace talveno
 			lblStatus.BackColor = Color.DarkBlue;
 			Cursor.Current = cs;
 
-			SaveTichCnt = System.Environment.TickCount;
+			SaveTickCnt = System.Environment.TickCount;
 			playEnabler(true);
 		}
 
@@ -685,9 +685,9 @@ namespace talveno
 				}
 			}
 
-			playIndex += playDir * (CurTick - SaveTichCnt) * playRate;
+			playIndex += playDir * (CurTick - SaveTickCnt) * playRate;
 
-			SaveTichCnt = CurTick;
+			SaveTickCnt = CurTick;
 			
 			if ((playDir > 0) && (playIndex >= PLAY_ALL_TIME))
 			{
@@ -820,23 +820,23 @@ namespace talveno
 							XmlSerializer srLogFile = new XmlSerializer(typeof(List<LogData>));
 							BinaryReader br = new BinaryReader(logFile);
 							SymmetricAlgorithm desCSP = new DESCryptoServiceProvider();
-							int IVdLen = br.ReadInt32();
+							int IVLen = br.ReadInt32();
 							int KeyLen = br.ReadInt32();
-							byte[] btIV = new byte[IVdLen];
+							byte[] btIV = new byte[IVLen];
 							byte[] btKey = new byte[KeyLen];
-							logFile.Read(btIV, 0, IVdLen);
+							logFile.Read(btIV, 0, IVLen);
 							desCSP.IV = btIV;
 							logFile.Read(btKey, 0, KeyLen);
 							desCSP.Key = btKey;
 
 							//試し作り
-							CryptoStream cs_tst = new CryptoStream(logFile, desCSP.CreateDecryptor(), CryptoStreamMode.Read);
+							CryptoStream csLogFile = new CryptoStream(logFile, desCSP.CreateDecryptor(), CryptoStreamMode.Read);
 
-							logfl = (List<LogData>)srLogFile.Deserialize(cs_tst);
+							logfl = (List<LogData>)srLogFile.Deserialize(csLogFile);
 							ms.Close();
 							logFile.Close();
 							br.Close();
-							cs_tst.Close();
+							csLogFile.Close();
 
 							try
 							{
@@ -985,12 +985,12 @@ namespace talveno
 		#endregion
 #region 板情報ページ切り替え
 
-		private void btnPageDisp(int own)
+		private void btnPageDisp(int page)
 		{
-			own--;
+			page--;
 			lstPageBtn[dispPage].BackColor = SystemColors.Control;
-			lstPageBtn[own].BackColor = SystemColors.ControlLightLight;
-			dispPage = own;
+			lstPageBtn[page].BackColor = SystemColors.ControlLightLight;
+			dispPage = page;
 			showPage(dispPage);
 		}
 

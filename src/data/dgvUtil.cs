@@ -28,7 +28,7 @@ namespace talveno.data {
             trgDgv.AlternatingRowsDefaultCellStyle.BackColor = Color.LightBlue;
             trgDgv.CurrentCell = null;
 
-            trgDgv.RowPrePaint += new DataGridViewRowPrePaintEventHandler(noFucus_RowPrePaint);
+            trgDgv.RowPrePaint += new DataGridViewRowPrePaintEventHandler(noFocus_RowPrePaint);
 
             foreach (dgvColDef temp in trgCol) {
 
@@ -70,7 +70,7 @@ namespace talveno.data {
 
         }
 
-        private void noFucus_RowPrePaint(
+        private void noFocus_RowPrePaint(
             object sender,
             DataGridViewRowPrePaintEventArgs e) {
 

@@ -416,8 +416,8 @@ namespace talveno.data
 			{
 				return false;
 			}
-			int idx = lstData[lstData.Count - 1].vol;
-			return idx.Equals(iParse(vol.dat));
+			int lastVol = lstData[lstData.Count - 1].vol;
+			return lastVol.Equals(iParse(vol.dat));
 		}
 
 		#endregion 
