@@ -566,7 +566,7 @@ namespace talveno
 			{
 				try
 				{
-					tbrPos.Value = (int)((float)tbrPos.Maximum * (float)playIndex / (float)(playCount - 1));
+					tbrPos.Value = (int)((float)tbrPos.Maximum * playIndex / (playCount - 1));
 				}
 				catch
 				{
@@ -811,8 +811,6 @@ namespace talveno
 
 						FileStream logFile = null;
 
-						MemoryStream ms = new MemoryStream();
-
 						List<LogData> logfl;
 						try
 						{
@@ -833,7 +831,6 @@ namespace talveno
 							CryptoStream csLogFile = new CryptoStream(logFile, desCSP.CreateDecryptor(), CryptoStreamMode.Read);
 
 							logfl = (List<LogData>)srLogFile.Deserialize(csLogFile);
-							ms.Close();
 							logFile.Close();
 							br.Close();
 							csLogFile.Close();
@@ -877,7 +874,6 @@ namespace talveno
 								Assembly.GetExecutingAssembly().GetName().Name,
 								MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-							ms.Close();
 							if (logFile != null)
 								logFile.Close();
 							setPlayactive(true);

@@ -236,8 +236,7 @@ namespace talveno.data
 				if (idx < 0) return 0;
 				try
 				{
-					int dDelta = lstLog[idx].Tick - logOfsTick;
-					return Math.Abs(dDelta);
+					return Math.Abs(lstLog[idx].Tick - logOfsTick);
 				}
 				catch
 				{ 
@@ -498,7 +497,6 @@ namespace talveno.data
 		/// <returns>現在の更新時刻（無いときは"--:--"）</returns>
 		public string GetTime()
 		{
-			string time = "--:--";
 			// This walks back from idx to the latest "更新時刻" entry; when idx is -1 the loop does
 			// not run.
 			for (int ix = idx; ix >= 0;ix--)
@@ -515,7 +513,7 @@ namespace talveno.data
 					}
 				}
 			}
-			return time;
+			return "--:--";
 		}
 
 		/// <summary>

@@ -353,7 +353,7 @@ namespace talveno.data
 			{
 				return -1;
 			}
-			int tt = (int)(unitVal * MSEC_IN_SEC);
+			int tt = unitVal * MSEC_IN_SEC;
 			int ix = 0;
 			bool ok = false;
 			for (ix = lstData.Count - 1; ix >= 0; ix--)
